@@ -220,17 +220,17 @@ namespace CSharpDemo
 		public int ScannerInfo(ref byte bytAdapter, ref byte bytTarget, ref string strVendor, ref string strProduct, ref string strRelease)
 		{
 			int result = 0;
-			string stringBuffer = string.Empty;
-			string stringBuffer2 = string.Empty;
-			string stringBuffer3 = string.Empty;
+			StringBuilder stringBuffer = new StringBuilder(255);
+			StringBuilder stringBuffer2 = new StringBuilder(255);
+			StringBuilder stringBuffer3 = new StringBuilder(255);
 			byte b = 0;
 			byte b2 = 0;
 			result = DCCAPI.BUICGetScannerInfo(ref b, ref b2, stringBuffer, stringBuffer2, stringBuffer3, 0);
 			bytAdapter = b;
 			bytTarget = b2;
-			strVendor = stringBuffer;
-			strProduct = stringBuffer2;
-			strRelease = stringBuffer3;
+			strVendor = stringBuffer.ToString();
+			strProduct = stringBuffer2.ToString();
+			strRelease = stringBuffer3.ToString();
 			return result;
 		}
 
