@@ -65,6 +65,7 @@ namespace Tests
 				Assert.Equal("OCR Data 0210?0021 1234567890<", demo.lstMICR.Items[0]);
 				Assert.Equal(Color.Yellow, demo.lstMICR.BackColor);
 				Assert.Equal("MICR Quality Status: 3", demo.lstMICR.Items[2]);
+				Assert.Equal("Document Size: 6.05x2.75", demo.lstMICR.Items[5]);
 				Assert.Equal("Image File Size: " + new FileInfo(DCCAPI.mstrPath + "/Images/F0000003.tif").Length, demo.lstMICR.Items[6]);
 			});
 		}
@@ -226,6 +227,22 @@ namespace Tests
 				{
 					Assert.Equal("Scanner Type: 240\r\nStatus: 1\r\nSerial No. STANDIN-0001\r\nSince maintenance: 3 docs in 0 minutes.", diag.txtDiag.Text);
 					diag.cmdOK.PerformClick();
+				});
+			});
+		}
+
+		[Fact]
+		public void AboutShowsTheScannerAndTheDevicesTheDriverSupports()
+		{
+			DemoHarness.InProgram(null, ThreeDocuments, demo =>
+			{
+				DemoHarness.Dialog<frmAbout>(() => demo.mnuHelpAbout.PerformClick(), about =>
+				{
+					Assert.Equal("Stand-in\r\nCheck scanner stand-in\r\nAdapter 1, SCSI ID 2\r\nSerial No. STANDIN-0001\r\nEst. 0 docs in 0 minutes.\r\nSupported Devices-\r\n"
+						+ "    BUIC 1000\r\n    BUIC 1500\r\n    TS/200\r\n    TS/300\r\n    TS/300EBS\r\n    TS/400\r\n    TS/220\r\n    TS/230\r\n    TS/240\r\n    TS/4120\r\n    CX30\r\n", about.txtScannerInfo.Text);
+					Assert.Equal("API Version 1", about.lblAPIVer.Text);
+					Assert.Equal("Firmware Version 1.0", about.lblFirmwareVer.Text);
+					about.cmdOK.PerformClick();
 				});
 			});
 		}

@@ -272,7 +272,7 @@ namespace CSharpDemo
 			}
 			txtScannerInfo.Text +=  "\r\nSupported Devices-\r\n";
 			// Each set bit adds one model line. Lines appear in the order of these checks, not in
-			// bit order, and a bit tested twice adds two lines.
+			// bit order.
 			int num = DCCAPI.DCCAPISupportedScanners();
 			if ((num & 1) != 0)
 			{
@@ -310,7 +310,7 @@ namespace CSharpDemo
 			{
 				txtScannerInfo.Text += "    TS/240\r\n";
 			}
-			if ((num & 4) != 0)
+			if ((num & 0x100) != 0)
 			{
 				txtScannerInfo.Text += "    TS/4120\r\n";
 			}

@@ -1042,12 +1042,12 @@ namespace CSharpDemo
 		/// <summary>
 		/// The value holds two sizes in tenths of an inch. The low byte is the vertical size, and
 		/// the whole value divided by 256 gives the horizontal size. Each is rounded by adding 0.5
-		/// and then divided by 10. For example, 15388 gives 60.11 and 28, which displays as
-		/// "6.06x2.85".
+		/// and then divided by 10. For example, 15388 gives 60 and 28, which displays as
+		/// "6.05x2.85".
 		/// </summary>
 		public string CkszN10ths(int SzN10ths)
 		{
-			float InchH = SzN10ths / 256.0f;
+			float InchH = SzN10ths / 256;
 			float InchV = SzN10ths % 256;
 			InchV = (float)((InchV + .5)/10.0);
 			InchH = (float)((InchH + .5)/10.0);
