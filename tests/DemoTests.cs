@@ -158,6 +158,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SortTableFromBesideTheExeGoesToTheScanner()
+		{
+			DemoHarness.InProgram(null, ThreeDocuments, demo =>
+			{
+				Configure(demo, config => config.chkSortTable.Checked = true);
+				demo.Command1.PerformClick();
+
+				Assert.Contains("DCCSetSortTable 1 1 0 4 " + File.ReadAllText(DCCAPI.mstrPath + "/SortTable.txt").Length, DemoHarness.DeviceLog());
+			});
+		}
+
+		[Fact]
+		public void EndorsementSettingsGoToTheScanner()
+		{
+			DemoHarness.InProgram(null, ThreeDocuments, demo =>
+			{
+				Configure(demo, config =>
+				{
+					config.txtVEStrtCtr.Text = "5";
+					config.txtVEIncAmt.Text = "1";
+					config.chkVEnd.Checked = true;
+					config.txtVEStringText.Text = "PAID";
+					config.txtVEStartPos.Text = "10";
+					config.txtVEAction.Text = "1";
+					config.txtVETextHeight.Text = "20";
+					config.txtVERotate.Text = "90";
+					config.txtVEFont.Text = "Courier";
+					config.chkPrintBMP.Checked = true;
+					config.txtEndTxt.Text = "DEPOSIT";
+					config.txtBMPEndOffset.Text = "40";
+					config.txtBMPTextHeight.Text = "17";
+				});
+				demo.Command1.PerformClick();
+
+				Assert.Contains("DCCScanVirtualEndorsement PAID 10 1 5 1 20 90 Courier", DemoHarness.DeviceLog());
+				Assert.Contains("DCCBatchPrintBMP DEPOSIT 40 5 1 17 Arial", DemoHarness.DeviceLog());
+			});
+		}
+
+		[Fact]
 		public void CX30ScansEachItemASecondTimeIntoYAndZFiles()
 		{
 			DemoHarness.InProgram("30", new[] { "0210?0021 1234567890<", "021000021 1234567890<" }, demo =>
