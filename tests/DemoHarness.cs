@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CSharpDemo;
 using Xunit;
@@ -72,9 +73,13 @@ namespace Tests
 			}
 			using (Process program = Process.Start(info))
 			{
-				string errors = program.StandardError.ReadToEndAsync().Result;
-				Assert.True(program.WaitForExit(120000), "The program did not end.");
-				Assert.True(program.ExitCode == 0, errors);
+				Task<string> errors = program.StandardError.ReadToEndAsync();
+				if (!program.WaitForExit(120000))
+				{
+					program.Kill();
+					Assert.Fail("The program did not end.");
+				}
+				Assert.True(program.ExitCode == 0, errors.Result);
 			}
 		}
 
