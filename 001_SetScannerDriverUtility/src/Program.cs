@@ -24,10 +24,9 @@ namespace SetScannerDriverUtility
             EventLog m_log = new EventLog();
             m_log.Source = "SetScannerDriverUtility";
             ScannerDriverNewValue = args[0];
-            // Under a 64-bit process this variable points at Program Files (x86); a 32-bit process
-            // on 32-bit Windows may not have it set, and then the path starts with the bare folder
-            // name.
-            string path = System.Environment.GetEnvironmentVariable("ProgramFiles(x86)") +
+            // Under a 64-bit process this variable points at Program Files (x86); 32-bit Windows
+            // does not set it, and there the service is under Program Files.
+            string path = (System.Environment.GetEnvironmentVariable("ProgramFiles(x86)") ?? System.Environment.GetEnvironmentVariable("ProgramFiles")) +
                           "\\Bradedor Financial\\D247.ScannerService\\Lanvetia.Scanner.Settings.config";
             if (!String.IsNullOrEmpty(ScannerDriverNewValue) && !String.IsNullOrEmpty("Bradedor Financial\\D247.ScannerService\\Lanvetia.Scanner.Settings.config"))
             {
