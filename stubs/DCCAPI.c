@@ -5,6 +5,8 @@
  *
  * - The hopper is the text file named by env DCCAPI_HOPPER, read by BUICInit: one document a
  *   line, the line being its MICR line; a line HALT stands for the user halting the scanner.
+ *   The MICR quality status reported is 3 for a line with an unread character '?', else 9; a
+ *   line may end in a tab and the status to report instead.
  * - Images are blank placeholder BMP files, written where the scan calls say, or kept in the
  *   stand-in's own memory slots for paths of the form "MD:n".
  * - Each call is appended, with its arguments, as one line to the file named by env DCCAPI_LOG.
@@ -41,6 +43,7 @@ typedef void (*micr_callback)(const char *micr);
 typedef void (*start_callback)(void);
 
 static char **documents;
+static int *qualities;
 static int document_count, next_document, scanned, initialised;
 static time_t started;
 static int params[PARAMS];
@@ -187,6 +190,9 @@ int BUICInit(void)
 		if (!*line)
 			continue;
 		documents = realloc(documents, (document_count + 1) * sizeof *documents);
+		qualities = realloc(qualities, (document_count + 1) * sizeof *qualities);
+		qualities[document_count] = strchr(line, '\t') ? atoi(strchr(line, '\t') + 1) : strchr(line, '?') ? 3 : 9;
+		line[strcspn(line, "\t")] = 0;
 		documents[document_count++] = strdup(line);
 	}
 	fclose(file);
@@ -307,7 +313,7 @@ int DCCScan(const char *front_tif, const char *back_tif, const char *front_jpg, 
 	*quality = 100;
 	*contrast = 50;
 	memset(status, 0, sizeof *status);
-	status->MICRQualityStatus = strchr(line, '?') ? 3 : 9;
+	status->MICRQualityStatus = qualities[next_document - 1];
 	status->DocSizeInTenths = 60 * 256 + 27;
 	status->CompressedImgSize = (int)front;
 	if (on_micr)

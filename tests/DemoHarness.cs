@@ -42,14 +42,15 @@ namespace Tests
 		/// <summary>
 		/// Starts the program with the hopper holding the given MICR lines (none: no hopper at
 		/// all) and the scanner type given (null: unset), then runs the test on its main window.
+		/// Returns the scanner stand-in's log of calls as the program left it.
 		/// </summary>
-		public static void InProgram(string scannerType, string[] documents, Action<frmDemo> test, [CallerMemberName] string name = null)
+		public static string[] InProgram(string scannerType, string[] documents, Action<frmDemo> test, [CallerMemberName] string name = null)
 		{
 			if (inProgram)
 			{
 				frmDemo.DefInstance.Show();
 				test(frmDemo.DefInstance);
-				return;
+				return DeviceLog();
 			}
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
@@ -81,6 +82,7 @@ namespace Tests
 				}
 				Assert.True(program.ExitCode == 0, errors.Result);
 			}
+			return File.ReadAllLines(info.EnvironmentVariables["DCCAPI_LOG"]);
 		}
 
 		/// <summary>

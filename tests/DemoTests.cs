@@ -71,6 +71,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MICRQualityStatus5IsAGoodMICRRead()
+		{
+			DemoHarness.InProgram(null, new[] { "021000021 1234567890<\t5" }, demo =>
+			{
+				demo.Command1.PerformClick();
+
+				Assert.Equal("MICR Data 021000021 1234567890<", demo.lstMICR.Items[0]);
+				Assert.Equal(SystemColors.Window, demo.lstMICR.BackColor);
+			});
+		}
+
+		[Fact]
 		public void StopScanEndsTheBatchAfterTheItemInTheTrack()
 		{
 			DemoHarness.InProgram(null, ThreeDocuments, demo =>
@@ -255,6 +267,14 @@ namespace Tests
 
 				Assert.Equal(new[] { "BUICEjectDocument", "DCCCleanMode 1", "DCCCleanMode 0" }, DemoHarness.DeviceLog().Skip(4));
 			});
+		}
+
+		[Fact]
+		public void ExitClosesBothImageWindowsAndTheScannerInterface()
+		{
+			string[] log = DemoHarness.InProgram(null, ThreeDocuments, demo => demo.Command4.PerformClick());
+
+			Assert.Equal(new[] { "BUICCloseImageWindow 1", "BUICCloseImageWindow 2", "BUICExit" }, log.Skip(log.Length - 3));
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -358,7 +359,7 @@ namespace CSharpDemo
 			//Time information
 			int lCurrentTime = 0;
 
-			//Documents scanned since the button was clicked
+			//Documents scanned since the timer started
 			int lScanCount = 0;
 
 			String mstrSide1TIFF = String.Empty;
@@ -438,9 +439,9 @@ namespace CSharpDemo
 					//Code is executed when MICR Callback only is enabled
 					DCCAPI.ScanLastItemFlag = 0;
 
-					// The timer restarts on every pass of the outer loop, but lScanCount keeps
-					// counting from the click.
+					// The timer and lScanCount restart on every pass of the outer loop.
 					lCurrentTime = Environment.TickCount; // Start Timer
+					lScanCount = 0;
 
 					lblErr.Text = "";
 
@@ -549,7 +550,7 @@ namespace CSharpDemo
 						}
 
 						//If we receive any other MICR Status besides a 5 then we use OCR as default if TS-OCR is enabled
-						if (mstpDocStatus.MICRQualityStatus < 6)
+						if (mstpDocStatus.MICRQualityStatus < 5)
 						{
 							l_Reply = DCCAPI.DCCScanGetOCRMicr(lstrMICR, lstrBarcode);
 							sOCREngine = "OCR";
@@ -757,9 +758,9 @@ namespace CSharpDemo
 		//Close Program Button
 		private void Command4_Click(Object eventSender, EventArgs eventArgs)
 		{
-			Close();
-
 			CleanUp();
+
+			Close();
 
 			DCCAPI.AutoScanFlag = false;
 			Application.DoEvents();
@@ -828,9 +829,9 @@ namespace CSharpDemo
 			Application.DoEvents();
 
 			// The check uses the process name plus start time. A second copy exits when its start
-			// time differs from the first process found with the same name.
+			// time differs from the earliest one among the processes with the same name.
 			Process[] processlist = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
-			if (processlist.Length > 1 && Process.GetCurrentProcess().StartTime != processlist[0].StartTime)
+			if (processlist.Length > 1 && Process.GetCurrentProcess().StartTime != processlist.Min(process => process.StartTime))
 			{
 				MessageBox.Show("Application already running", Application.ProductName);
 				Environment.Exit(0);
@@ -929,15 +930,13 @@ namespace CSharpDemo
 				// Retrieve Left String
 				string sLast;
 				// The first '%' in the endorsement text is replaced with the counter. For example,
-				// "PAID %" with IncTmp 3 becomes "PAID 3". The result is written back to sEndTxt,
-				// so later calls see text with that '%' already replaced.
+				// "PAID %" with IncTmp 3 becomes "PAID 3". sEndTxt keeps its '%' for the next call.
 				if (DCCAPI.sEndTxt.IndexOf("%") >= 0)
 				{
 					// Parameterize the 0 count
 					sLast = DCCAPI.sEndTxt.Substring(0, DCCAPI.sEndTxt.IndexOf("%"));
 					sLast = sLast + DCCAPI.IncTmp.ToString();
 					sLast = sLast + DCCAPI.sEndTxt.Substring(DCCAPI.sEndTxt.IndexOf("%") + 1);
-					DCCAPI.sEndTxt = sLast;
 				}
 				else
 				{
