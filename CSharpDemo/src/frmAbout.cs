@@ -219,18 +219,13 @@ namespace CSharpDemo
 		/// </summary>
 		public int ScannerInfo(ref byte bytAdapter, ref byte bytTarget, ref string strVendor, ref string strProduct, ref string strRelease)
 		{
-			int result = 0;
-			StringBuilder stringBuffer = new StringBuilder(255);
-			StringBuilder stringBuffer2 = new StringBuilder(255);
-			StringBuilder stringBuffer3 = new StringBuilder(255);
-			byte b = 0;
-			byte b2 = 0;
-			result = DCCAPI.BUICGetScannerInfo(ref b, ref b2, stringBuffer, stringBuffer2, stringBuffer3, 0);
-			bytAdapter = b;
-			bytTarget = b2;
-			strVendor = stringBuffer.ToString();
-			strProduct = stringBuffer2.ToString();
-			strRelease = stringBuffer3.ToString();
+			StringBuilder sVendor = new StringBuilder(255);
+			StringBuilder sProduct = new StringBuilder(255);
+			StringBuilder sRelease = new StringBuilder(255);
+			int result = DCCAPI.BUICGetScannerInfo(ref bytAdapter, ref bytTarget, sVendor, sProduct, sRelease, 0);
+			strVendor = sVendor.ToString();
+			strProduct = sProduct.ToString();
+			strRelease = sRelease.ToString();
 			return result;
 		}
 
@@ -244,77 +239,72 @@ namespace CSharpDemo
 			string strVendor = string.Empty;
 			string strProduct = string.Empty;
 			string strRelease = string.Empty;
-			byte b = 0;
-			byte b2 = 0;
+			byte bytAdapter = 0;
+			byte bytTarget = 0;
 			// On failure strRelease stays empty, so the firmware label shows only its prefix.
-			if (ScannerInfo(ref b, ref b2, ref strVendor, ref strProduct, ref strRelease) < 0)
+			if (ScannerInfo(ref bytAdapter, ref bytTarget, ref strVendor, ref strProduct, ref strRelease) < 0)
 			{
 				txtScannerInfo.Text = "No device detected.";
 			}
 			else
 			{
-				TextBox obj = txtScannerInfo;
-				obj.Text = strVendor + "\r\n" + strProduct + "\r\nAdapter " + b.ToString() + ", SCSI ID " + b2.ToString();
+				txtScannerInfo.Text = strVendor + "\r\n" + strProduct + "\r\nAdapter " + bytAdapter.ToString() + ", SCSI ID " + bytTarget.ToString();
 				// The driver writes the serial number into this buffer, which starts with 255
 				// characters of capacity.
-				StringBuilder stringBuffer = new StringBuilder(255);
-				checked
+				StringBuilder sSerial = new StringBuilder(255);
+				int nIngestedSinceLastMaintenance = 0;
+				int nMinutes = 0;
+				if (DCCAPI.BUICGetScannerSerialNumber(sSerial, ref nIngestedSinceLastMaintenance, ref nMinutes) >= 0)
 				{
-					int nIngestedSinceLastMaintenance = default(int);
-					int plexPanelST_ManualIn = default(int);
-					if (DCCAPI.BUICGetScannerSerialNumber(stringBuffer, ref nIngestedSinceLastMaintenance, ref plexPanelST_ManualIn) >= 0)
-					{
-						txtScannerInfo.Text = txtScannerInfo.Text + "\r\nSerial No. " + stringBuffer;
-						TextBox obj2 = txtScannerInfo;
-						obj2.Text = obj2.Text + "\r\nEst. " + nIngestedSinceLastMaintenance.ToString() + " docs in " + plexPanelST_ManualIn.ToString() + " minutes.";
-					}
+					txtScannerInfo.Text = txtScannerInfo.Text + "\r\nSerial No. " + sSerial;
+					txtScannerInfo.Text = txtScannerInfo.Text + "\r\nEst. " + nIngestedSinceLastMaintenance.ToString() + " docs in " + nMinutes.ToString() + " minutes.";
 				}
 			}
 			txtScannerInfo.Text +=  "\r\nSupported Devices-\r\n";
 			// Each set bit adds one model line. Lines appear in the order of these checks, not in
 			// bit order.
-			int num = DCCAPI.DCCAPISupportedScanners();
-			if ((num & 1) != 0)
+			int lSupportedScanners = DCCAPI.DCCAPISupportedScanners();
+			if ((lSupportedScanners & 1) != 0)
 			{
 				txtScannerInfo.Text += "    BUIC 1000\r\n";
 			}
-			if ((num & 2) != 0)
+			if ((lSupportedScanners & 2) != 0)
 			{
 				txtScannerInfo.Text += "    BUIC 1500\r\n";
 			}
-			if ((num & 8) != 0)
+			if ((lSupportedScanners & 8) != 0)
 			{
 				txtScannerInfo.Text += "    TS/200\r\n";
 			}
-			if ((num & 0x10) != 0)
+			if ((lSupportedScanners & 0x10) != 0)
 			{
 				txtScannerInfo.Text += "    TS/300\r\n";
 			}
-			if ((num & 0x20) != 0)
+			if ((lSupportedScanners & 0x20) != 0)
 			{
 				txtScannerInfo.Text += "    TS/300EBS\r\n";
 			}
-			if ((num & 4) != 0)
+			if ((lSupportedScanners & 4) != 0)
 			{
 				txtScannerInfo.Text += "    TS/400\r\n";
 			}
-			if ((num & 0x40) != 0)
+			if ((lSupportedScanners & 0x40) != 0)
 			{
 				txtScannerInfo.Text += "    TS/220\r\n";
 			}
-			if ((num & 0x80) != 0)
+			if ((lSupportedScanners & 0x80) != 0)
 			{
 				txtScannerInfo.Text += "    TS/230\r\n";
 			}
-			if ((num & 0x400) != 0)
+			if ((lSupportedScanners & 0x400) != 0)
 			{
 				txtScannerInfo.Text += "    TS/240\r\n";
 			}
-			if ((num & 0x100) != 0)
+			if ((lSupportedScanners & 0x100) != 0)
 			{
 				txtScannerInfo.Text += "    TS/4120\r\n";
 			}
-			if ((num & 0x200) != 0)
+			if ((lSupportedScanners & 0x200) != 0)
 			{
 				txtScannerInfo.Text += "    CX30\r\n";
 			}
