@@ -27,10 +27,10 @@ namespace CSharpDemo
 		private int mlngItems;
 
 		//create the delegate for MICR only callback
-		private DCCAPI.MICRCallBackDelegate d1 = null;
+		private DCCAPI.MICRCallBackDelegate dMICRCallBack = null;
 
 		//create the delegate for user START call back
-		private DCCAPI.UserStartCallBackDelegate d2 = null;
+		private DCCAPI.UserStartCallBackDelegate dUserStartCallBack = null;
 
 		private bool isInitializingComponent;
 		private static frmDemo m_vb6FormDefInstance;
@@ -106,7 +106,7 @@ namespace CSharpDemo
 		{
 
 			System.Text.StringBuilder sMICR = new System.Text.StringBuilder(255);
-			System.Text.StringBuilder sePyr = new System.Text.StringBuilder(255);
+			System.Text.StringBuilder sResolvedMICR = new System.Text.StringBuilder(255);
 			System.Text.StringBuilder sOCR = new System.Text.StringBuilder(255);
 			
 			int l_Reply = 0;
@@ -123,7 +123,7 @@ namespace CSharpDemo
 			// Rear Endorse Filename
 			string mstrSidebTIFF;
 			// Print offset passed to funcTS400SetPrint when the design file is printed.
-			int j = 400;
+			int lPrintOffset = 400;
 			//set to read the micr check bit if the image fails
 			l_Reply = DCCAPI.BUICSetParam(119, 1);
 			if (l_Reply < 0)
@@ -144,7 +144,7 @@ namespace CSharpDemo
 			//Print the BMP to Design File
 			if (bRPrintBMPFlag == true)
 			{
-				l_Reply = DCCAPI.funcTS400SetPrint(DCCAPI.TBPARAM_PRINT_FILENAME, j, "ScanCX30.BMP");
+				l_Reply = DCCAPI.funcTS400SetPrint(DCCAPI.TBPARAM_PRINT_FILENAME, lPrintOffset, "ScanCX30.BMP");
 			}
 
 			// A -553 reply turns endorsement printing off for this call and reports it back to the
@@ -222,13 +222,11 @@ namespace CSharpDemo
 			//We use the micr data from the TS-400 and pass it into DCCResolveTwoPassMICR 
 
 			//With this function we will be able tell how the MICR line is being read
-			string micrtest = sMICRData.ToString();
-			string ocrtest = sMICR.ToString();
-			l_Reply = DCCAPI.DCCResolveTwoPassMICR(micrtest, ocrtest, sePyr);
+			l_Reply = DCCAPI.DCCResolveTwoPassMICR(sMICRData, sMICR.ToString(), sResolvedMICR);
 
 			//Display data on screen
 			lstMICR.Items.Clear();
-			lstMICR.Items.Add(sOCREngine + " Data " + sePyr);
+			lstMICR.Items.Add(sOCREngine + " Data " + sResolvedMICR);
 			lstMICR.Items.Add("Final Image Quality: " + lImgQuality.ToString() + ", Contrast Used: " + lconstUsed.ToString());
 			lstMICR.Items.Add("MICR Quality Status: " + mstpDocStatus.MICRQualityStatus.ToString());
 			lstMICR.Items.Add("Speckle Count: " + mstpDocStatus.SpecklesRemoved.ToString());
@@ -284,12 +282,12 @@ namespace CSharpDemo
 		public void LoadImage(string strFile, int intPage)
 		{
 			int hImageObject = 0;
-			int addupp = 0;
+			int lImgRefHndl = 0;
 			// The buffer handed to the loader is 1664 * 1024 = 1,703,936 bytes. The memory is
 			// released as soon as the load call returns.
 			int height = 1024;
 
-			if (DCCAPI.MemoryGet(ref hImageObject, ref addupp) == false)
+			if (DCCAPI.MemoryGet(ref hImageObject, ref lImgRefHndl) == false)
 			{
 				MessageBox.Show("Unable to allocate memory for Image.", Application.ProductName);
 				return;
@@ -297,7 +295,7 @@ namespace CSharpDemo
 			else
 			{
 				//Load image
-				int l_Reply = DCCAPI.DCCLoadImage(strFile, intPage, addupp, 1664 * height);
+				int l_Reply = DCCAPI.DCCLoadImage(strFile, intPage, lImgRefHndl, 1664 * height);
 				Debug.WriteLine(l_Reply);
 				DCCAPI.MemoryRelease(hImageObject);
 
@@ -334,9 +332,9 @@ namespace CSharpDemo
 			StringBuilder OCRDataD = new StringBuilder(256);
 			StringBuilder OCRDataDZXY = new StringBuilder(4096);
 			StringBuilder lstrOCRDataDZXY = new StringBuilder(256);
-			String sPyr = null;
+			String mstrSideaTIFF = null;
 
-			String sString = null;
+			String sSortTable = null;
 
 			//Test scanner type
 			DCCAPI.lScannerType = DCCAPI.BUICGetParam(167);
@@ -362,11 +360,11 @@ namespace CSharpDemo
 			//Documents scanned since the timer started
 			int lScanCount = 0;
 
-			String mstrSide1TIFF = String.Empty;
+			String mstrSidebTIFF = String.Empty;
 			String mstrSidea = String.Empty;
 
 			String mstrSideb = String.Empty;
-			bool sReply = false;
+			bool bRPrintBMPFlag = false;
 
 			DCCAPI.typDocStatus mstpDocStatus = DCCAPI.typDocStatus.CreateInstance();
 
@@ -376,8 +374,8 @@ namespace CSharpDemo
 			if (DCCAPI.MICRCallBackYN == true)
 			{
 				//Pass the callback function address
-				d1 = new DCCAPI.MICRCallBackDelegate(DCCAPI.MICRCallBack);
-				l_Reply = DCCAPI.funcSetUpCallBack(0x100000, d1);
+				dMICRCallBack = new DCCAPI.MICRCallBackDelegate(DCCAPI.MICRCallBack);
+				l_Reply = DCCAPI.funcSetUpCallBack(0x100000, dMICRCallBack);
 				DCCAPI.ibatchitemsCB = 0;
 				l_Reply = DCCAPI.BUICSetParam(218, 8);
 			}
@@ -391,9 +389,8 @@ namespace CSharpDemo
 			// The sort table is loaded only when the MICR-only callback is off.
 			if (DCCAPI.MICRCallBackYN == false && DCCAPI.bSortFlag == true)
 			{
-				sString = Utility.SortTblLoader();
-				int objleg = sString.Length;
-				l_Reply = DCCAPI.DCCSetSortTable(1, 1, 0, 0x4, sString, objleg);
+				sSortTable = Utility.SortTblLoader();
+				l_Reply = DCCAPI.DCCSetSortTable(1, 1, 0, 0x4, sSortTable, sSortTable.Length);
 			}
 
 			//Use virtual endorsement when selected
@@ -414,9 +411,9 @@ namespace CSharpDemo
 			{
 
 				//pass the callback function address
-				d2 = new DCCAPI.UserStartCallBackDelegate(DCCAPI.UserStart_Callback);
+				dUserStartCallBack = new DCCAPI.UserStartCallBackDelegate(DCCAPI.UserStart_Callback);
 
-				DCCAPI.funcSetUpCallBack(0x20000000, d2);
+				DCCAPI.funcSetUpCallBack(0x20000000, dUserStartCallBack);
 			}
 			if (Command1.Text == "&Start Scan")
 			{
@@ -505,8 +502,8 @@ namespace CSharpDemo
 						// Names use mlngItems + 1 because the counter is incremented only after a
 						// successful scan. The file number therefore equals the item count shown
 						// afterwards, for example F0000001.tif for the first item.
-						sPyr = DCCAPI.mstrPath + "\\Images\\F" + (mlngItems + 1).ToString("0000000") + ".tif";
-						mstrSide1TIFF = DCCAPI.mstrPath + "\\Images\\B" + (mlngItems + 1).ToString("0000000") + ".tif";
+						mstrSideaTIFF = DCCAPI.mstrPath + "\\Images\\F" + (mlngItems + 1).ToString("0000000") + ".tif";
+						mstrSidebTIFF = DCCAPI.mstrPath + "\\Images\\B" + (mlngItems + 1).ToString("0000000") + ".tif";
 
 						mstrSidea = DCCAPI.mstrPath + "\\Images\\F" + (mlngItems + 1).ToString("0000000") + ".jpg";
 						mstrSideb = DCCAPI.mstrPath + "\\Images\\B" + (mlngItems + 1).ToString("0000000") + ".jpg";
@@ -525,7 +522,7 @@ namespace CSharpDemo
 						}
 						else
 						{
-							l_Reply = DCCAPI.DCCScan(sPyr, mstrSide1TIFF, mstrSidea, mstrSideb, lstrMICR, ref lImgQuality, ref lconstUsed, ref mstpDocStatus);
+							l_Reply = DCCAPI.DCCScan(mstrSideaTIFF, mstrSidebTIFF, mstrSidea, mstrSideb, lstrMICR, ref lImgQuality, ref lconstUsed, ref mstpDocStatus);
 						}
 
 						// A negative scan reply ends the inner loop after reporting. The outer
@@ -542,8 +539,8 @@ namespace CSharpDemo
 							{
 								// Writes the memory images to the same F/B .tif paths, so the
 								// display code below can still show them by file name.
-								l_Reply = DCCAPI.DCCWriteMemoryData(lImgRefHndlFormA, DCCAPI.DCCGetSinglePageSize(lImgRefHndlFormA), sPyr);
-								l_Reply = DCCAPI.DCCWriteMemoryData(lImgRefHndlFormB, DCCAPI.DCCGetSinglePageSize(lImgRefHndlFormB), mstrSide1TIFF);
+								l_Reply = DCCAPI.DCCWriteMemoryData(lImgRefHndlFormA, DCCAPI.DCCGetSinglePageSize(lImgRefHndlFormA), mstrSideaTIFF);
+								l_Reply = DCCAPI.DCCWriteMemoryData(lImgRefHndlFormB, DCCAPI.DCCGetSinglePageSize(lImgRefHndlFormB), mstrSidebTIFF);
 								//we want to give the system time to release these images before looping back
 								Application.DoEvents();
 							}
@@ -581,11 +578,11 @@ namespace CSharpDemo
 						//Display images
 						if (DCCAPI.sDispImgT == "FT")
 						{
-							l_Reply = DCCAPI.BUICSetImageMultPage(sPyr, 1, 1);
+							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSideaTIFF, 1, 1);
 						}
 						else if (DCCAPI.sDispImgT == "BT")
 						{
-							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSide1TIFF, 1, 1);
+							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSidebTIFF, 1, 1);
 						}
 						else if (DCCAPI.sDispImgT == "FJ")
 						{
@@ -598,11 +595,11 @@ namespace CSharpDemo
 
 						if (DCCAPI.sDispImgB == "FT")
 						{
-							l_Reply = DCCAPI.BUICSetImageMultPage(sPyr, 1, 2);
+							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSideaTIFF, 1, 2);
 						}
 						else if (DCCAPI.sDispImgB == "BT")
 						{
-							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSide1TIFF, 1, 2);
+							l_Reply = DCCAPI.BUICSetImageMultPage(mstrSidebTIFF, 1, 2);
 						}
 						else if (DCCAPI.sDispImgB == "FJ")
 						{
@@ -621,10 +618,10 @@ namespace CSharpDemo
 						// The barcode and OCR zone coordinates are fixed, and each read runs on a
 						// fixed image side and format. The front TIFF is used for the barcode and
 						// OCR A reads, and the front JPEG for OCR B.
-						l_Reply = DCCAPI.DCCSeekBarCode(sPyr, 1, 0, 0, 1600, 600, 0, 1071, 0, 0, 12, 8, 4, DataBuffer, 256);
+						l_Reply = DCCAPI.DCCSeekBarCode(mstrSideaTIFF, 1, 0, 0, 1600, 600, 0, 1071, 0, 0, 12, 8, 4, DataBuffer, 256);
 
 						l_Reply = DCCAPI.FindOCR_TypeB(mstrSidea, 1, lstrOCRDataDZXY, lstrOCRDataD, 0, 0, 0, 0, 50, 2, 1);
-						l_Reply = DCCAPI.FindOCR_TypeAEx(sPyr, 1, 0, OCRDataD, lstrHiTpLetter, 375, 75, 775, 275, 23, OCRDataDZXY, 3, 10, 3);
+						l_Reply = DCCAPI.FindOCR_TypeAEx(mstrSideaTIFF, 1, 0, OCRDataD, lstrHiTpLetter, 375, 75, 775, 275, 23, OCRDataDZXY, 3, 10, 3);
 
 						//Display information on screen
 						lstMICR.Items.Clear();
@@ -642,8 +639,8 @@ namespace CSharpDemo
 						//start of the Custom Frank
 						if (DCCAPI.iSPR == 1 && DCCAPI.lScannerType == 30)
 						{
-							sReply = true;
-							l_Reply = RtnScan(DCCAPI.mstrPath, mlngItems, ref sReply, lstrMICR.ToString());
+							bRPrintBMPFlag = true;
+							l_Reply = RtnScan(DCCAPI.mstrPath, mlngItems, ref bRPrintBMPFlag, lstrMICR.ToString());
 						}
 						//end of the Custom Frank
 						Application.DoEvents();
@@ -652,10 +649,7 @@ namespace CSharpDemo
 						// For example, 5 items in 3000 ms gives 5 * 60 / 3.0 = 100.00.
 						if (lScanCount % 5 == 0)
 						{
-							int lItems, lCurrentTime1;
-							lItems = lScanCount;
-							lCurrentTime1 = Environment.TickCount;
-							Text1.Text = ((lItems * 60.0) / ((lCurrentTime1 - lCurrentTime) / 1000.0)).ToString("F");
+							Text1.Text = ((lScanCount * 60.0) / ((Environment.TickCount - lCurrentTime) / 1000.0)).ToString("F");
 						}
 
 					}
