@@ -28,7 +28,7 @@ namespace SetScannerDriverUtility
             // does not set it, and there the service is under Program Files.
             string path = (System.Environment.GetEnvironmentVariable("ProgramFiles(x86)") ?? System.Environment.GetEnvironmentVariable("ProgramFiles")) +
                           "\\Bradedor Financial\\D247.ScannerService\\Lanvetia.Scanner.Settings.config";
-            if (!String.IsNullOrEmpty(ScannerDriverNewValue) && !String.IsNullOrEmpty("Bradedor Financial\\D247.ScannerService\\Lanvetia.Scanner.Settings.config"))
+            if (!String.IsNullOrEmpty(ScannerDriverNewValue))
             {
                 XmlDocument doc = new XmlDocument();
                 Console.WriteLine("The current value is:" + path);
